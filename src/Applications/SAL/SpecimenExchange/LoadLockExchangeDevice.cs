@@ -1,0 +1,279 @@
+using System;
+using Rendario.Applications.SAL.Infrastructure;
+using Microsoft.Practices.EnterpriseLibrary.Logging;
+
+namespace Rendario.Applications.SAL.SpecimenExchange
+{
+    class LoadLockExchangeDevice : IsAvailableWithHint, ILoadLockExchangeDevice
+    {
+        private const int UpperShelfIndex = 1;
+        private const int LoadUnloadTime = 1000;
+        private const int PrepareToTransferTime = 200;
+        private const int ClampActuatorTime = 200;
+        LoadLockLoad load;
+        LoadLockUnload unload;
+
+        SalProxyHelper<LoadLockChamberDocked, ILoadLockChamberDocked> chamberDocked;
+        SalProxyHelper<SenseWafer, ISenseWafer> senseMaterial;
+
+        IInteriorExchange interiorExchange;
+        IExteriorExchange exteriorExchange;
+
+        readonly ExteriorExchangeHolderLoader exteriorExchangeAfl;
+        readonly InteriorExchangeHolderLoader interiorExchangeAfl;
+
+        readonly LoadLockExteriorExchange exteriorExchangeExSolve;
+
+        System.Action simSetLoad;
+        System.Action simSetUnload;
+        readonly LoadLockAutomatedMode loadLockAutomatedMode;
+        readonly Action<bool, bool> simExecutePostLoadActions;
+        readonly Action<bool> simExecutePostUnoadActions;
+        readonly ObjectModelParameterBoolean isClampArmExtented = new ObjectModelParameterBoolean(null, string.Empty);
+
+        public LoadLockExchangeDevice(SpecimenExchangeMechanism loaderType, Action<bool, bool> simExecutePostLoadActions, Action<bool> simExecutePostUnoadActions)
+        {
+            senseMaterial = new SalProxyHelper<SenseWafer, ISenseWafer>(new SenseWafer(loaderType));
+            chamberDocked = new SalProxyHelper<LoadLockChamberDocked, ILoadLockChamberDocked>(new LoadLockChamberDocked());
+            load = new LoadLockLoad(ProcessLoad);
+            unload = new LoadLockUnload(ProcessUnload);
+
+            switch (loaderType)
+            {
+                case SpecimenExchangeMechanism.WaferRobot:
+                case SpecimenExchangeMechanism.WaferRobotLargeWafer:
+                    load.IsAvailable = false;
+                    unload.IsAvailable = false;
+                    exteriorExchangeExSolve = new LoadLockExteriorExchange(PerpareTransferLoadExternal, TransferCompleteLoadExternal, PerpareTransferUnLoadExternal, TransferCompleteUnLoadExternal, InitializeExchangeMechanismExternal);
+                    exteriorExchange = exteriorExchangeExSolve;
+                    interiorExchange = new LoadLockInteriorExchange(
+                        PerpareTransferLoadInternal, 
+                        TransferCompleteLoadInternal, 
+                        PerpareTransferUnLoadInternal, 
+                        TransferCompleteUnLoadInternal, 
+                        InitializeExchangeMechanismInternal,
+                        WaferClampOpeningInternal,
+                        WaferClampClosingInternal,
+                        isClampArmExtented);
+                    VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValueChanged += ChamberDockedActualValueChanged;
+                    break;
+                case SpecimenExchangeMechanism.WaferHolderLoader:
+                    this.exteriorExchangeAfl = new ExteriorExchangeHolderLoader(SetSimulationState, out simSetLoad, out simSetUnload, InitializeExchangeHolderMechanismExternal);
+                    exteriorExchange = exteriorExchangeAfl;
+                    this.simExecutePostLoadActions = simExecutePostLoadActions;
+                    this.simExecutePostUnoadActions = simExecutePostUnoadActions;
+
+                    this.interiorExchangeAfl = new InteriorExchangeHolderLoader(InitializeExchangeHolderMechanismInternal);
+                    interiorExchange = interiorExchangeAfl;
+                    break;
+                default:
+                    Logger.Write(string.Format("Sample loader is set to {0}. No loading objects will be available. ", loaderType));
+                    break;
+            }
+            loadLockAutomatedMode = new LoadLockAutomatedMode();
+        }
+
+        private void ChamberDockedActualValueChanged(object sender, EventArgs<bool> e)
+        {
+            if (chamberDocked.ClassInstance.ActualValue != e.Data)
+            {
+                chamberDocked.ClassInstance.SetValue(e.Data);
+            }
+        }
+
+        public ILoadLockAutomatedMode AutomatedMode
+        {
+            get { return loadLockAutomatedMode; }
+        }
+
+        public ILoadLockChamberDocked ChamberDocked
+        {
+            get { return chamberDocked.Proxy; }
+        }
+
+        public IExteriorExchange ExteriorExchange
+        {
+            get { return exteriorExchange; }
+        }
+
+        public IInteriorExchange InteriorExchange
+        {
+            get { return interiorExchange; }
+        }
+
+        public ILoadLockLoad Load
+        {
+            get { return load; }
+        }
+
+        public ILoadLockRecovery Recovery
+        {
+            get { throw new NotImplementedException(); }
+        }
+
+        public ISense Sense
+        {
+            get { return senseMaterial.Proxy; }
+        }
+
+        public ILoadLockUnload Unload
+        {
+            get { return unload; }
+        }
+
+        public string Name
+        {
+            get { return Name; }
+        }
+
+        public ExchangeDeviceState State
+        {
+            get { return State; }
+        }
+
+        internal void ProcessLoad()
+        {
+            Logger.Write(string.Format("Loading '{0}' to stage in {1} mode", exteriorExchangeAfl.HolderOnArm, AutomatedMode));
+            simExecutePostLoadActions(true, false);
+            System.Threading.Thread.Sleep(LoadLockExchangeDevice.LoadUnloadTime);
+            exteriorExchangeAfl.SimSetLoad();
+            SetSimulationState();
+            Logger.Write("Loading to stage is complete. Executing post load actions.");
+            simExecutePostLoadActions(false, false);
+            simExecutePostLoadActions(false, true);
+            Logger.Write("PostLoadActions complete.");
+        }
+
+        internal void ProcessUnload()
+        {
+            Logger.Write(string.Format("Unloading '{0}' to loadlock in {1} mode", exteriorExchangeAfl.HolderOnStage, AutomatedMode));
+            simExecutePostUnoadActions(true);
+            System.Threading.Thread.Sleep(LoadLockExchangeDevice.LoadUnloadTime);
+            exteriorExchangeAfl.SimSetUnload();
+            SetSimulationState();
+            simExecutePostUnoadActions(false);
+            Logger.Write("PostUnoad complete.");
+        }
+
+        internal void SetSimulationState()
+        {
+            if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Absent)
+            {
+                if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Present
+                    || exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Unknown)
+                {
+                    load.SetIsStartable(true);
+                    unload.SetIsStartable(false);
+                    return;
+                }
+            }
+            if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Absent)
+            {
+                if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Present
+                    || exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Unknown)
+                {
+                    load.SetIsStartable(false);
+                    unload.SetIsStartable(true);
+                    return;
+                }
+            }
+            load.SetIsStartable(false);
+            unload.SetIsStartable(false);
+        }
+
+        internal void SetDockingState(bool value)
+        {
+            VacuumAndWaferExchangeSimulation.ChamberDocked.SetValue(value);
+        }
+
+        internal void PerpareTransferLoadExternal()
+        {
+            System.Threading.Thread.Sleep(ClampActuatorTime);
+            SetDockingState(true);
+        }
+
+        internal void TransferCompleteLoadExternal()
+        {
+            System.Threading.Thread.Sleep(ClampActuatorTime);
+            SetDockingState(false);
+        }
+
+        internal void PerpareTransferUnLoadExternal()
+        {
+            System.Threading.Thread.Sleep(ClampActuatorTime);
+            SetDockingState(true);
+        }
+
+        internal void TransferCompleteUnLoadExternal()
+        {
+            System.Threading.Thread.Sleep(ClampActuatorTime);
+            SetDockingState(false);
+        }
+
+        internal void InitializeExchangeMechanismExternal()
+        {
+            SetDockingState(false);
+        }
+
+        internal void PerpareTransferLoadInternal()
+        {
+            if (senseMaterial.ClassInstance.StageSim.ActualValue == SenseState.Absent)
+            {
+                WaferClampOpeningInternal();
+                System.Threading.Thread.Sleep(PrepareToTransferTime);
+            }
+            else
+            {
+                throw new InvalidOperationException("Stage is not empty.");
+            }
+        }
+
+        internal void TransferCompleteLoadInternal()
+        {
+            WaferClampClosingInternal();
+            senseMaterial.ClassInstance.StageSim.SetValue(SenseState.Present);
+        }
+
+        internal void PerpareTransferUnLoadInternal()
+        {
+            if (senseMaterial.ClassInstance.StageSim.ActualValue == SenseState.Absent)
+            {
+                throw new InvalidOperationException("There is no wafer on the stage.");
+            }
+
+            WaferClampOpeningInternal();
+            System.Threading.Thread.Sleep(PrepareToTransferTime);
+        }
+
+        internal void WaferClampClosingInternal()
+        {
+            System.Threading.Thread.Sleep(ClampActuatorTime);
+            isClampArmExtented.ActualValue = false;
+        }
+
+        internal void WaferClampOpeningInternal()
+        {
+            System.Threading.Thread.Sleep(ClampActuatorTime);
+            isClampArmExtented.ActualValue = true;
+        }
+
+        internal void TransferCompleteUnLoadInternal()
+        {
+            WaferClampClosingInternal();
+            senseMaterial.ClassInstance.StageSim.SetValue(SenseState.Absent);
+        }
+
+        internal void InitializeExchangeMechanismInternal()
+        { 
+            VacuumAndWaferExchangeSimulation.ResetGISSystem();
+        }
+
+        internal void InitializeExchangeHolderMechanismExternal()
+        {
+        }
+
+        internal void InitializeExchangeHolderMechanismInternal()
+        {
+        }
+    }
+}
