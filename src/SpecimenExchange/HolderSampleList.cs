@@ -48,7 +48,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public void SetActiveSample(IHolderSample holderSample, PostLoadAction postLoadAction)
         {
-            PostActionSettings = postLoadAction;
+            SetActiveSample(holderSample.Name, postLoadAction);
         }
 
         public PostLoadAction GetSelectablePostLoadAction(IHolderSample sample)

@@ -81,7 +81,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
                     throw new InvalidOperationException("BatchId not available");
                 }
 
-                return waferSample.ContainerId;
+                return waferSample.BatchId;
             }
         }
 

@@ -150,18 +150,36 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public void Load()
         {
+            LoadLockExchangeDevice device = this.exchangeDevices[0].ClassInstance;
+            this.RunWhenStartable(device.Load, device.ProcessLoad);
         }
 
         public void LoadAsync()
         {
+            this.exchangeDevices[0].ClassInstance.Load.Start();
         }
 
         public void Unload()
         {
+            LoadLockExchangeDevice device = this.exchangeDevices[0].ClassInstance;
+            this.RunWhenStartable(device.Unload, device.ProcessUnload);
         }
 
         public void UnloadAsync()
         {
+            this.exchangeDevices[0].ClassInstance.Unload.Start();
+        }
+
+        private void RunWhenStartable(IAction action, Action work)
+        {
+            if (!action.IsAvailable || !action.IsStartable)
+            {
+                // Refused as the device's own action refuses to start.
+                action.Start();
+                return;
+            }
+
+            work();
         }
 
         public IHolder Holder

@@ -24,7 +24,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public SpecimenExchangeState ActualValue
         {
-            get { return actualValue; }
+            get { return publishedState; }
         }
 
         /// <summary>
