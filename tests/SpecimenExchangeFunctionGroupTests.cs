@@ -74,6 +74,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange.Tests
             IHolderList holders = Create(SpecimenExchangeMechanism.LoadLock).SampleHolders;
 
             Assert.Equal("MLPM Only - No Flip", holders[4].Name);
+            Assert.Equal("True False", holders[2].CanFlipSamples + " " + holders[4].CanFlipSamples);
             Assert.True(holders.IsHolderIdValid(25));
             Assert.False(holders.IsHolderIdValid(3));
             Assert.Equal(1, holders.CurrentHolder.ID);
@@ -163,9 +164,11 @@ namespace Rendario.Applications.SAL.SpecimenExchange.Tests
         {
             IHolderInquiry inquiry = ((IExternalExchangeHolderLoader)Device(Create(SpecimenExchangeMechanism.WaferHolderLoader)).ExteriorExchange).HolderInquiry;
 
+            inquiry.HolderInquiryID.ActualValue = 2;
+            Assert.True(inquiry.CanFlipSamples.ActualValue);
             inquiry.HolderInquiryID.ActualValue = 4;
             Assert.True(inquiry.IsHolderIDValid.ActualValue);
-            Assert.True(inquiry.CanFlipSamples.ActualValue);
+            Assert.False(inquiry.CanFlipSamples.ActualValue);
             Assert.False(inquiry.CanHoldWafer.ActualValue);
             Assert.Equal(0.3, inquiry.WaferCapacity.ActualValue);
             Assert.Equal("MLPM Only - No Flip", inquiry.HolderNameInquiryID.ActualValue);
@@ -240,6 +243,10 @@ namespace Rendario.Applications.SAL.SpecimenExchange.Tests
             Assert.Equal(SenseState.Absent, sense.InternalRobot.ActualValue);
             Assert.Equal(SenseState.Absent, sense.UpperSlot.ActualValue);
             Assert.Equal(SenseState.Absent, sense.LowerSlot.ActualValue);
+
+            ISenseWafer loadLockSense = (ISenseWafer)Device(Create(SpecimenExchangeMechanism.LoadLock)).Sense;
+            Assert.Null(loadLockSense.UpperSlot);
+            Assert.Null(loadLockSense.LowerSlot);
         }
 
         #endregion

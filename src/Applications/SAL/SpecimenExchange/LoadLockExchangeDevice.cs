@@ -123,12 +123,12 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public string Name
         {
-            get { return Name; }
+            get { return this.GetType().Name; }
         }
 
         public ExchangeDeviceState State
         {
-            get { return State; }
+            get { throw new NotImplementedException(); }
         }
 
         internal void ProcessLoad()

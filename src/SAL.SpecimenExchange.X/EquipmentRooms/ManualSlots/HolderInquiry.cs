@@ -40,8 +40,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             HolderDetailsDictionary = new Dictionary<int, HolderDetails>()
             {
                 { 1, new HolderDetails(){InquiryID = 1, CanFlipSamples = false,CanHoldWafer = true, HolderNameInquiryID = "Standard", WaferCapacity = (double)new Length(0.3), DefaultSample = "300mm wafer" } },
-                { 2, new HolderDetails(){InquiryID = 2, CanFlipSamples = false,CanHoldWafer = false, HolderNameInquiryID = "MLPM Only", WaferCapacity = (double)new Length(0.3), DefaultSample = "300mm wafer" } },
-                { 4, new HolderDetails(){InquiryID = 4, CanFlipSamples = true,CanHoldWafer = false, HolderNameInquiryID = "MLPM Only - No Flip", WaferCapacity = (double)new Length(0.3), DefaultSample = "300mm wafer" } },
+                { 2, new HolderDetails(){InquiryID = 2, CanFlipSamples = true,CanHoldWafer = false, HolderNameInquiryID = "MLPM Only", WaferCapacity = (double)new Length(0.3), DefaultSample = "300mm wafer" } },
+                { 4, new HolderDetails(){InquiryID = 4, CanFlipSamples = false,CanHoldWafer = false, HolderNameInquiryID = "MLPM Only - No Flip", WaferCapacity = (double)new Length(0.3), DefaultSample = "300mm wafer" } },
                 { 25, new HolderDetails(){InquiryID = 25, CanFlipSamples = true,CanHoldWafer = true,  HolderNameInquiryID = "HT", WaferCapacity = (double)new Length(0.3), DefaultSample = "300mm wafer" } }
             };
 

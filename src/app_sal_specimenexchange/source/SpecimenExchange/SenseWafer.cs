@@ -31,12 +31,12 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public ISenseWaferUpperSlot UpperSlot
         {
-            get { return upperSlotProxy.Proxy; }
+            get { return upperSlotProxy == null ? null : upperSlotProxy.Proxy; }
         }
 
         public ISenseWaferLowerSlot LowerSlot
         {
-            get { return lowerSlotProxy.Proxy; }
+            get { return lowerSlotProxy == null ? null : lowerSlotProxy.Proxy; }
         }
 
         public ISenseWaferStage Stage

@@ -70,7 +70,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
                         MultiSampleHolder holder2 = new MultiSampleHolder(
                             2,
-                            false,
+                            true,
                             false,
                             "MLPM Only",
                             new Rendario.Common.Quantities.Length(0.3),
@@ -79,7 +79,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
                         MultiSampleHolder holder3 = new MultiSampleHolder(
                             4,
-                            true,
+                            false,
                             false,
                             "MLPM Only - No Flip",
                             new Rendario.Common.Quantities.Length(0.3),
