@@ -49,7 +49,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
     {
         private bool HolderOnArmStatusIsControllableValue = true;
         private TransferObjectPresence HolderOnArmStatusActualValue;
-        private TransferObjectPresence HolderOnArmStatustargetValue;
+        private TransferObjectPresence HolderOnArmStatusTargetValue;
         public event EventHandler<EventArgs<TransferObjectPresence>> actualValueChanged;
         public event EventHandler<EventArgs<TransferObjectPresence>> targetValueChanged;
         public event EventHandler<EventArgs<bool>> controllableChanged;
@@ -57,7 +57,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         public HolderOnArm(TransferObjectPresence initialPresenceState)
         {
             this.HolderOnArmStatusActualValue = initialPresenceState;
-            this.HolderOnArmStatustargetValue = initialPresenceState;
+            this.HolderOnArmStatusTargetValue = initialPresenceState;
         }
 
         public TransferObjectPresence ActualValue
@@ -75,13 +75,13 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public TransferObjectPresence TargetValue
         {
-            get { return HolderOnArmStatustargetValue; }
+            get { return HolderOnArmStatusTargetValue; }
             set 
             { 
-                HolderOnArmStatustargetValue = value;
+                HolderOnArmStatusTargetValue = value;
                 if (targetValueChanged != null)
                 {
-                    targetValueChanged(this, new EventArgs<TransferObjectPresence>(HolderOnArmStatustargetValue));
+                    targetValueChanged(this, new EventArgs<TransferObjectPresence>(HolderOnArmStatusTargetValue));
                 }
                 ActualValue = value;
             }

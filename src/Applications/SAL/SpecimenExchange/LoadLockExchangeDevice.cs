@@ -19,19 +19,19 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         IInteriorExchange interiorExchange;
         IExteriorExchange exteriorExchange;
 
-        readonly ExteriorExchangeHolderLoader exteriorExchangeAfl;
-        readonly InteriorExchangeHolderLoader interiorExchangeAfl;
+        readonly ExteriorExchangeHolderLoader exteriorExchangeHolderLoader;
+        readonly InteriorExchangeHolderLoader interiorExchangeHolderLoader;
 
-        readonly LoadLockExteriorExchange exteriorExchangeExSolve;
+        readonly LoadLockExteriorExchange exteriorExchangeWafer;
 
         System.Action simSetLoad;
         System.Action simSetUnload;
         readonly LoadLockAutomatedMode loadLockAutomatedMode;
         readonly Action<bool, bool> simExecutePostLoadActions;
-        readonly Action<bool> simExecutePostUnoadActions;
-        readonly ObjectModelParameterBoolean isClampArmExtented = new ObjectModelParameterBoolean(null, string.Empty);
+        readonly Action<bool> simExecutePostUnloadActions;
+        readonly ObjectModelParameterBoolean isClampArmExtended = new ObjectModelParameterBoolean(null, string.Empty);
 
-        public LoadLockExchangeDevice(SpecimenExchangeMechanism loaderType, Action<bool, bool> simExecutePostLoadActions, Action<bool> simExecutePostUnoadActions)
+        public LoadLockExchangeDevice(SpecimenExchangeMechanism loaderType, Action<bool, bool> simExecutePostLoadActions, Action<bool> simExecutePostUnloadActions)
         {
             senseMaterial = new SalProxyHelper<SenseWafer, ISenseWafer>(new SenseWafer(loaderType));
             chamberDocked = new SalProxyHelper<LoadLockChamberDocked, ILoadLockChamberDocked>(new LoadLockChamberDocked());
@@ -44,27 +44,27 @@ namespace Rendario.Applications.SAL.SpecimenExchange
                 case SpecimenExchangeMechanism.WaferRobotLargeWafer:
                     load.IsAvailable = false;
                     unload.IsAvailable = false;
-                    exteriorExchangeExSolve = new LoadLockExteriorExchange(PerpareTransferLoadExternal, TransferCompleteLoadExternal, PerpareTransferUnLoadExternal, TransferCompleteUnLoadExternal, InitializeExchangeMechanismExternal);
-                    exteriorExchange = exteriorExchangeExSolve;
+                    exteriorExchangeWafer = new LoadLockExteriorExchange(PrepareTransferLoadExternal, TransferCompleteLoadExternal, PrepareTransferUnLoadExternal, TransferCompleteUnLoadExternal, InitializeExchangeMechanismExternal);
+                    exteriorExchange = exteriorExchangeWafer;
                     interiorExchange = new LoadLockInteriorExchange(
-                        PerpareTransferLoadInternal, 
+                        PrepareTransferLoadInternal, 
                         TransferCompleteLoadInternal, 
-                        PerpareTransferUnLoadInternal, 
+                        PrepareTransferUnLoadInternal, 
                         TransferCompleteUnLoadInternal, 
                         InitializeExchangeMechanismInternal,
                         WaferClampOpeningInternal,
                         WaferClampClosingInternal,
-                        isClampArmExtented);
+                        isClampArmExtended);
                     VacuumAndWaferExchangeSimulation.ChamberDocked.ActualValueChanged += ChamberDockedActualValueChanged;
                     break;
                 case SpecimenExchangeMechanism.WaferHolderLoader:
-                    this.exteriorExchangeAfl = new ExteriorExchangeHolderLoader(SetSimulationState, out simSetLoad, out simSetUnload, InitializeExchangeHolderMechanismExternal);
-                    exteriorExchange = exteriorExchangeAfl;
+                    this.exteriorExchangeHolderLoader = new ExteriorExchangeHolderLoader(SetSimulationState, out simSetLoad, out simSetUnload, InitializeExchangeHolderMechanismExternal);
+                    exteriorExchange = exteriorExchangeHolderLoader;
                     this.simExecutePostLoadActions = simExecutePostLoadActions;
-                    this.simExecutePostUnoadActions = simExecutePostUnoadActions;
+                    this.simExecutePostUnloadActions = simExecutePostUnloadActions;
 
-                    this.interiorExchangeAfl = new InteriorExchangeHolderLoader(InitializeExchangeHolderMechanismInternal);
-                    interiorExchange = interiorExchangeAfl;
+                    this.interiorExchangeHolderLoader = new InteriorExchangeHolderLoader(InitializeExchangeHolderMechanismInternal);
+                    interiorExchange = interiorExchangeHolderLoader;
                     break;
                 default:
                     Logger.Write(string.Format("Sample loader is set to {0}. No loading objects will be available. ", loaderType));
@@ -133,10 +133,10 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         internal void ProcessLoad()
         {
-            Logger.Write(string.Format("Loading '{0}' to stage in {1} mode", exteriorExchangeAfl.HolderOnArm, AutomatedMode));
+            Logger.Write(string.Format("Loading '{0}' to stage in {1} mode", exteriorExchangeHolderLoader.HolderOnArm, AutomatedMode));
             simExecutePostLoadActions(true, false);
             System.Threading.Thread.Sleep(LoadLockExchangeDevice.LoadUnloadTime);
-            exteriorExchangeAfl.SimSetLoad();
+            exteriorExchangeHolderLoader.SimSetLoad();
             SetSimulationState();
             Logger.Write("Loading to stage is complete. Executing post load actions.");
             simExecutePostLoadActions(false, false);
@@ -146,31 +146,31 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         internal void ProcessUnload()
         {
-            Logger.Write(string.Format("Unloading '{0}' to loadlock in {1} mode", exteriorExchangeAfl.HolderOnStage, AutomatedMode));
-            simExecutePostUnoadActions(true);
+            Logger.Write(string.Format("Unloading '{0}' to loadlock in {1} mode", exteriorExchangeHolderLoader.HolderOnStage, AutomatedMode));
+            simExecutePostUnloadActions(true);
             System.Threading.Thread.Sleep(LoadLockExchangeDevice.LoadUnloadTime);
-            exteriorExchangeAfl.SimSetUnload();
+            exteriorExchangeHolderLoader.SimSetUnload();
             SetSimulationState();
-            simExecutePostUnoadActions(false);
+            simExecutePostUnloadActions(false);
             Logger.Write("PostUnoad complete.");
         }
 
         internal void SetSimulationState()
         {
-            if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Absent)
+            if (exteriorExchangeHolderLoader.HolderOnStage.ActualValue == TransferObjectPresence.Absent)
             {
-                if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Present
-                    || exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Unknown)
+                if (exteriorExchangeHolderLoader.HolderOnArm.ActualValue == TransferObjectPresence.Present
+                    || exteriorExchangeHolderLoader.HolderOnArm.ActualValue == TransferObjectPresence.Unknown)
                 {
                     load.SetIsStartable(true);
                     unload.SetIsStartable(false);
                     return;
                 }
             }
-            if (exteriorExchangeAfl.HolderOnArm.ActualValue == TransferObjectPresence.Absent)
+            if (exteriorExchangeHolderLoader.HolderOnArm.ActualValue == TransferObjectPresence.Absent)
             {
-                if (exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Present
-                    || exteriorExchangeAfl.HolderOnStage.ActualValue == TransferObjectPresence.Unknown)
+                if (exteriorExchangeHolderLoader.HolderOnStage.ActualValue == TransferObjectPresence.Present
+                    || exteriorExchangeHolderLoader.HolderOnStage.ActualValue == TransferObjectPresence.Unknown)
                 {
                     load.SetIsStartable(false);
                     unload.SetIsStartable(true);
@@ -186,7 +186,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             VacuumAndWaferExchangeSimulation.ChamberDocked.SetValue(value);
         }
 
-        internal void PerpareTransferLoadExternal()
+        internal void PrepareTransferLoadExternal()
         {
             System.Threading.Thread.Sleep(ClampActuatorTime);
             SetDockingState(true);
@@ -198,7 +198,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             SetDockingState(false);
         }
 
-        internal void PerpareTransferUnLoadExternal()
+        internal void PrepareTransferUnLoadExternal()
         {
             System.Threading.Thread.Sleep(ClampActuatorTime);
             SetDockingState(true);
@@ -215,7 +215,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             SetDockingState(false);
         }
 
-        internal void PerpareTransferLoadInternal()
+        internal void PrepareTransferLoadInternal()
         {
             if (senseMaterial.ClassInstance.StageSim.ActualValue == SenseState.Absent)
             {
@@ -234,7 +234,7 @@ namespace Rendario.Applications.SAL.SpecimenExchange
             senseMaterial.ClassInstance.StageSim.SetValue(SenseState.Present);
         }
 
-        internal void PerpareTransferUnLoadInternal()
+        internal void PrepareTransferUnLoadInternal()
         {
             if (senseMaterial.ClassInstance.StageSim.ActualValue == SenseState.Absent)
             {
@@ -248,13 +248,13 @@ namespace Rendario.Applications.SAL.SpecimenExchange
         internal void WaferClampClosingInternal()
         {
             System.Threading.Thread.Sleep(ClampActuatorTime);
-            isClampArmExtented.ActualValue = false;
+            isClampArmExtended.ActualValue = false;
         }
 
         internal void WaferClampOpeningInternal()
         {
             System.Threading.Thread.Sleep(ClampActuatorTime);
-            isClampArmExtented.ActualValue = true;
+            isClampArmExtended.ActualValue = true;
         }
 
         internal void TransferCompleteUnLoadInternal()

@@ -5,19 +5,19 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 {
     public class LoadLockInteriorExteriorExchange : IsAvailableWithHint
     {
-        PrepareForTransferLoad pftl;
-        TransferCompleteLoad tcl;
-        PrepareForTransferUnLoad pftul;
-        TransferCompleteUnLoad tcul;
+        PrepareForTransferLoad prepareForTransferLoad;
+        TransferCompleteLoad transferCompleteLoad;
+        PrepareForTransferUnLoad prepareForTransferUnLoad;
+        TransferCompleteUnLoad transferCompleteUnLoad;
 
         ActionDefault init;
 
-        public LoadLockInteriorExteriorExchange(Action prepTransferLoad, Action transferCompleteLoad, Action prepTransferUnload, Action tranferCompleteUnload, Action initialize)
+        public LoadLockInteriorExteriorExchange(Action prepTransferLoad, Action transferCompleteLoad, Action prepTransferUnload, Action transferCompleteUnload, Action initialize)
         {
-            this.pftl = new PrepareForTransferLoad(prepTransferLoad);
-            this.tcl = new TransferCompleteLoad(transferCompleteLoad);
-            this.pftul = new PrepareForTransferUnLoad(prepTransferUnload);
-            this.tcul = new TransferCompleteUnLoad(tranferCompleteUnload);
+            this.prepareForTransferLoad = new PrepareForTransferLoad(prepTransferLoad);
+            this.transferCompleteLoad = new TransferCompleteLoad(transferCompleteLoad);
+            this.prepareForTransferUnLoad = new PrepareForTransferUnLoad(prepTransferUnload);
+            this.transferCompleteUnLoad = new TransferCompleteUnLoad(transferCompleteUnload);
             this.init = new ActionDefault(initialize);
 
             this.init.SetIsStartable(true);
@@ -25,22 +25,22 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         public IPrepareForTransferLoad PrepareForTransferLoad
         {
-            get { return pftl; }
+            get { return prepareForTransferLoad; }
         }
 
         public IPrepareForTransferUnLoad PrepareForTransferUnLoad
         {
-            get { return pftul; }
+            get { return prepareForTransferUnLoad; }
         }
 
         public ITransferCompleteLoad TransferCompleteLoad
         {
-            get { return tcl; }
+            get { return transferCompleteLoad; }
         }
 
         public ITransferCompleteUnLoad TransferCompleteUnLoad
         {
-            get { return tcul; }
+            get { return transferCompleteUnLoad; }
         }
 
         public IAction Initialize
@@ -51,8 +51,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
     public class LoadLockExteriorExchange : LoadLockInteriorExteriorExchange, IExteriorExchangeWafer
     {
-        public LoadLockExteriorExchange(Action prepTransferLoad, Action transferCompleteLoad, Action prepTransferUnload, Action tranferCompleteUnload, Action initialize)
-            : base(prepTransferLoad, transferCompleteLoad, prepTransferUnload, tranferCompleteUnload, initialize)
+        public LoadLockExteriorExchange(Action prepTransferLoad, Action transferCompleteLoad, Action prepTransferUnload, Action transferCompleteUnload, Action initialize)
+            : base(prepTransferLoad, transferCompleteLoad, prepTransferUnload, transferCompleteUnload, initialize)
         {
         }
     }

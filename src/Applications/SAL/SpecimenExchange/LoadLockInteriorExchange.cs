@@ -15,8 +15,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange
 
         #region Constructor
 
-        public LoadLockInteriorExchange(Action prepTransferLoad, Action transferCompleteLoad, Action prepTransferUnload, Action tranferCompleteUnload, Action initialize, Action extendClamp, Action retractClamp, ObjectModelParameterBoolean isClampArmExtended)
-            : base(prepTransferLoad, transferCompleteLoad, prepTransferUnload, tranferCompleteUnload, initialize)
+        public LoadLockInteriorExchange(Action prepTransferLoad, Action transferCompleteLoad, Action prepTransferUnload, Action transferCompleteUnload, Action initialize, Action extendClamp, Action retractClamp, ObjectModelParameterBoolean isClampArmExtended)
+            : base(prepTransferLoad, transferCompleteLoad, prepTransferUnload, transferCompleteUnload, initialize)
         {
             this.isClampArmExtended = isClampArmExtended;
             isClampArmExtended.ActualValue = false;
