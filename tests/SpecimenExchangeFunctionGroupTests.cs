@@ -74,7 +74,8 @@ namespace Rendario.Applications.SAL.SpecimenExchange.Tests
             IHolderList holders = Create(SpecimenExchangeMechanism.LoadLock).SampleHolders;
 
             Assert.Equal("MLPM Only - No Flip", holders[4].Name);
-            Assert.Equal("True False", holders[2].CanFlipSamples + " " + holders[4].CanFlipSamples);
+            Assert.True(holders[2].CanFlipSamples);
+            Assert.False(holders[4].CanFlipSamples);
             Assert.True(holders.IsHolderIdValid(25));
             Assert.False(holders.IsHolderIdValid(3));
             Assert.Equal(1, holders.CurrentHolder.ID);
